@@ -1,0 +1,44 @@
+using Army_Management_System.Models;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Army_Management_System.Services
+{
+    public class Leave_Record_Services
+    {
+        Database1Entities db = new Database1Entities();
+        /// <summary>
+        /// Queued only; call save on this same instance to write it.
+        /// </summary>
+        public void add(Leave_Report leave)
+        {
+            db.Leave_Report.Add(leave);
+        }
+        public Leave_Report find(int id)
+        {
+            // Returns the report even when it is inactive; null if the key is absent.
+            var x = db.Leave_Report.Find(id);
+            return x;
+        }
+        public List<Leave_Report> listOfAllLeaveReports()
+        {
+            var l = (from x in db.Leave_Report where x.Is_Active == 1 select x).ToList();
+            return l;
+        }
+        public Leave_Report findBySoldier(int id)
+        {
+            // First active report for the soldier, unordered; null when the soldier has none.
+            Leave_Report hs = db.Leave_Report.Where(x => x.Soldier_Id == id && x.Is_Active == 1).FirstOrDefault();
+            return hs;
+        }
+        public List<Leave_Report> listOfAllLeaveReportBySoldier(int id)
+        {
+            var hs = (from x in db.Leave_Report where x.Soldier_Id == id && x.Is_Active == 1 select x).ToList();
+            return hs;
+        }
+        public void save()
+        {
+            db.SaveChanges();
+        }
+    }
+}

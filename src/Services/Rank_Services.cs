@@ -1,0 +1,41 @@
+using Army_Management_System.Models;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace Army_Management_System.Services
+{
+    public class Rank_Services
+    {
+        private Database1Entities db = new Database1Entities();
+
+        public void add(Rank_Names rank)
+        {
+            db.Rank_Names.Add(rank);
+            
+        }
+
+        public Rank_Names find(int id)
+        {
+            Rank_Names x = db.Rank_Names.Find(id);
+            return x;
+        }
+
+
+        public List<Rank_Names> listOfRankNames()
+        {
+            List<Rank_Names> fc = db.Rank_Names.Where(x => x.Is_Active == 1).ToList();
+
+            return fc;
+        }
+
+        public void save()
+        {
+
+            db.SaveChanges();
+        }       
+                
+    }
+}

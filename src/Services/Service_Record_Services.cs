@@ -1,0 +1,50 @@
+using Army_Management_System.Models;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+
+namespace Army_Management_System.Services
+{
+    public class Service_Record_Services
+    {
+        Database1Entities db = new Database1Entities();
+        /// <summary>
+        /// Added to this context only; save on the same instance persists it.
+        /// </summary>
+        public void add(Services_Record previous)
+        {
+            db.Services_Record.Add(previous);
+        }
+        public Services_Record find(int id)
+        {
+            // Key lookup ignores Is_Active, so inactive records come back too; null if absent.
+            var x = db.Services_Record.Find(id);
+            return x;
+        }
+        public List<Services_Record> listOfAllPreviousServiceRecord()
+        {
+            var previous = (from x in db.Services_Record where x.Is_Active == 1 select x).ToList();
+            return previous;
+        }
+        public Services_Record findBySoldier(int id)
+        {
+            // Any one active record of the soldier, with no ordering applied; null when there is
+            // none.
+            Services_Record previous = db.Services_Record.Where(x => x.Soldier_Id == id && x.Is_Active == 1).FirstOrDefault();
+            return previous;
+        }
+
+        public List<Services_Record> listOfAllPreviousServiceRecordBySoldier(int id)
+        {
+            var previous = (from x in db.Services_Record where x.Soldier_Id == id && x.Is_Active == 1 select x).ToList();
+            return previous;
+        }
+        /// <summary>
+        /// Writes every pending add or change tracked by this instance's context in one call.
+        /// </summary>
+        public void save()
+        {
+            db.SaveChanges();
+        }
+    }
+}

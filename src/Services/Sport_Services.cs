@@ -1,0 +1,39 @@
+using Army_Management_System.Models;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace Army_Management_System.Services
+{
+    public class Sport_Services
+    {
+        private Database1Entities db = new Database1Entities();
+
+        public void add(Sport sport)
+        {
+            db.Sports.Add(sport);         
+        }
+
+        public Sport find(int id)
+        {
+            Sport x = db.Sports.Find(id);
+            return x;
+        }
+
+
+        public List<Sport> listOfAllSports() {
+            List<Sport> fc = db.Sports.Where(x => x.Is_Active == 1).ToList();
+
+            return fc;
+        }
+
+          public void save()
+        {
+
+            db.SaveChanges();
+        }       
+                
+    }
+}
