@@ -1,0 +1,1 @@
+<%@ Application Inherits="Army_Management_System.MvcApplication" Language="C#" %>
