@@ -27,16 +27,7 @@ namespace Army_Management_System.Services
 
         public void Create_Soldier_Service(FormCollection collection, HttpPostedFileBase image, Soldier soldier, int admin_id)
         {
-            fill_soldier(collection, soldier, admin_id);
-
-            byte[] fc = null;
-            if (image != null)
-            {
-                BinaryReader br = new BinaryReader(image.InputStream);
-                fc = br.ReadBytes(image.ContentLength);
-            }
-            soldier.Soldier_Image = fc;
-
+            fill_soldier(collection, image, soldier, admin_id);
             soldier.Is_Active = Constants.Active;
             soldier.Created_At = soldier.Updated_At;
             add_related_rows(collection, soldier);
@@ -47,20 +38,23 @@ namespace Army_Management_System.Services
 
         public void Edit_Soldier_Service(FormCollection collection, HttpPostedFileBase image, Soldier soldier, int admin_id, int id)
         {
-            fill_soldier(collection, soldier, admin_id);
-
-            if (image != null)
-            {
-                BinaryReader br = new BinaryReader(image.InputStream);
-                soldier.Soldier_Image = br.ReadBytes(image.ContentLength);
-            }
+            fill_soldier(collection, image, soldier, admin_id);
             add_related_rows(collection, find(id));
 
             db.SaveChanges();
         }
 
-        private void fill_soldier(FormCollection collection, Soldier soldier, int admin_id)
+        /// <summary>
+        /// Sets the soldier's own fields from the form; the picture only when a file is uploaded.
+        /// </summary>
+        private void fill_soldier(FormCollection collection, HttpPostedFileBase image, Soldier soldier, int admin_id)
         {
+            if (image != null)
+            {
+                BinaryReader br = new BinaryReader(image.InputStream);
+                soldier.Soldier_Image = br.ReadBytes(image.ContentLength);
+            }
+
             soldier.Person_Number = collection["person_number"];
             soldier.Name = collection["name"];
             soldier.Beard = App_Utils.strToInt(collection["beard"]);
@@ -108,87 +102,70 @@ namespace Army_Management_System.Services
 
         /// <summary>
         /// Each related kind may come several times on the form; the values of one name line up by
-        /// position, and a row whose first field is blank is skipped.
+        /// position, and a row whose first field is blank (or 0, for a dropdown's "None") is skipped.
         /// </summary>
         private void add_related_rows(FormCollection collection, Soldier soldier)
         {
             DateTime now = App_Utils.getCurrentTime();
+            Func<string, int, string> value = (name, i) => values(collection, name)[i];
+            Func<string, int, DateTime> date = (name, i) => App_Utils.strToDateTime(value(name, i));
+            Func<string, int, int> number = (name, i) => App_Utils.strToInt(value(name, i));
 
-            string[] wife_name = values(collection, "wife_name");
-            for (int i = 0; i < wife_name.Length; i++)
-                if (!App_Utils.isNullorEmpty(wife_name[i]))
-                    soldier.Wives.Add(new Wife { Wife_Name = wife_name[i], Is_Active = Constants.Active, Created_At = now, Updated_At = now });
+            foreach (int i in filled_rows(collection, "wife_name"))
+                soldier.Wives.Add(new Wife { Wife_Name = value("wife_name", i), Is_Active = Constants.Active, Created_At = now, Updated_At = now });
 
-            string[] sport_name = values(collection, "sport_name");
-            for (int i = 0; i < sport_name.Length; i++)
-                if (App_Utils.strToInt(sport_name[i]) > 0)
-                    soldier.Sports.Add(new Sport { Sport_Name_Id = App_Utils.strToInt(sport_name[i]), Is_Active = Constants.Active, Created_At = now, Updated_At = now });
+            foreach (int i in filled_rows(collection, "sport_name"))
+                soldier.Sports.Add(new Sport { Sport_Name_Id = number("sport_name", i), Is_Active = Constants.Active, Created_At = now, Updated_At = now });
 
-            string[] hospital_name = values(collection, "hospital_name");
-            for (int i = 0; i < hospital_name.Length; i++)
-                if (!App_Utils.isNullorEmpty(hospital_name[i]))
-                    soldier.Hospital_Admission.Add(new Hospital_Admission
-                    {
-                        Hospital_Admission_Name = hospital_name[i],
-                        Disease = values(collection, "disease")[i],
-                        Medical_Record_Category_Id = App_Utils.strToInt(values(collection, "medical_category")[i]),
-                        From_Date = App_Utils.strToDateTime(values(collection, "hospital_from_date")[i]),
-                        To_Date = App_Utils.strToDateTime(values(collection, "hospital_to_date")[i]),
-                        Is_Active = Constants.Active, Created_At = now, Updated_At = now
-                    });
-
-            string[] course_name = values(collection, "course_name");
-            for (int i = 0; i < course_name.Length; i++)
-                if (!App_Utils.isNullorEmpty(course_name[i]))
-                    soldier.Courses.Add(new Course
-                    {
-                        Name = course_name[i],
-                        Grade_Id = App_Utils.strToInt(values(collection, "course_grade")[i]),
-                        Ability_Id = App_Utils.strToInt(values(collection, "course_ability")[i]),
-                        Is_Active = Constants.Active, Created_At = now, Updated_At = now
-                    });
-
-            string[] record_location = values(collection, "record_location");
-            for (int i = 0; i < record_location.Length; i++)
-                if (!App_Utils.isNullorEmpty(record_location[i]))
-                    soldier.Services_Record.Add(new Services_Record
-                    {
-                        Location = record_location[i],
-                        Unit = values(collection, "record_unit")[i],
-                        From_Date = App_Utils.strToDateTime(values(collection, "record_from_date")[i]),
-                        To_Date = App_Utils.strToDateTime(values(collection, "record_to_date")[i]),
-                        Is_Active = Constants.Active, Created_At = now, Updated_At = now
-                    });
-
-            string[] acr_year = values(collection, "acr_year");
-            for (int i = 0; i < acr_year.Length; i++)
-                if (!App_Utils.isNullorEmpty(acr_year[i]))
-                    soldier.ACRs.Add(new ACR
-                    {
-                        ACR_Year = acr_year[i],
-                        ACR_Performance_Name_Id = App_Utils.strToInt(values(collection, "accr_grading_scale")[i]),
-                        Is_Active = Constants.Active, Created_At = now, Updated_At = now
-                    });
-
-            string[] leave_from_date = values(collection, "leave_from_date");
-            for (int i = 0; i < leave_from_date.Length; i++)
-                if (!App_Utils.isNullorEmpty(leave_from_date[i]))
+            foreach (int i in filled_rows(collection, "hospital_name"))
+                soldier.Hospital_Admission.Add(new Hospital_Admission
                 {
-                    string last_leave = values(collection, "last_leave")[i];
-                    soldier.Leave_Report.Add(new Leave_Report
-                    {
-                        Last_Leave = App_Utils.isNullorEmpty(last_leave) ? (int?)null : App_Utils.strToInt(last_leave),
-                        From_Date = App_Utils.strToDateTime(leave_from_date[i]),
-                        To_Date = App_Utils.strToDateTime(values(collection, "leave_to_date")[i]),
-                        Days = App_Utils.strToInt(values(collection, "leave_days")[i]),
-                        Is_Active = Constants.Active, Created_At = now, Updated_At = now
-                    });
-                }
+                    Hospital_Admission_Name = value("hospital_name", i), Disease = value("disease", i),
+                    Medical_Record_Category_Id = number("medical_category", i),
+                    From_Date = date("hospital_from_date", i), To_Date = date("hospital_to_date", i),
+                    Is_Active = Constants.Active, Created_At = now, Updated_At = now
+                });
+
+            foreach (int i in filled_rows(collection, "course_name"))
+                soldier.Courses.Add(new Course
+                {
+                    Name = value("course_name", i), Grade_Id = number("course_grade", i), Ability_Id = number("course_ability", i),
+                    Is_Active = Constants.Active, Created_At = now, Updated_At = now
+                });
+
+            foreach (int i in filled_rows(collection, "record_location"))
+                soldier.Services_Record.Add(new Services_Record
+                {
+                    Location = value("record_location", i), Unit = value("record_unit", i),
+                    From_Date = date("record_from_date", i), To_Date = date("record_to_date", i),
+                    Is_Active = Constants.Active, Created_At = now, Updated_At = now
+                });
+
+            foreach (int i in filled_rows(collection, "acr_year"))
+                soldier.ACRs.Add(new ACR
+                {
+                    ACR_Year = value("acr_year", i), ACR_Performance_Name_Id = number("accr_grading_scale", i),
+                    Is_Active = Constants.Active, Created_At = now, Updated_At = now
+                });
+
+            foreach (int i in filled_rows(collection, "leave_from_date"))
+                soldier.Leave_Report.Add(new Leave_Report
+                {
+                    Last_Leave = App_Utils.isNullorEmpty(value("last_leave", i)) ? (int?)null : number("last_leave", i),
+                    From_Date = date("leave_from_date", i), To_Date = date("leave_to_date", i), Days = number("leave_days", i),
+                    Is_Active = Constants.Active, Created_At = now, Updated_At = now
+                });
         }
 
         private static string[] values(FormCollection collection, string name)
         {
             return collection.GetValues(name) ?? new string[0];
+        }
+
+        private static IEnumerable<int> filled_rows(FormCollection collection, string name)
+        {
+            string[] first = values(collection, name);
+            return Enumerable.Range(0, first.Length).Where(i => !App_Utils.isNullorEmpty(first[i]) && first[i] != "0");
         }
 
         public void save()
