@@ -14,11 +14,6 @@ namespace Army_Management_System.Services
     {
         private Database1Entities db = new Database1Entities();
 
-        public void add(Soldier soldier)
-        {
-            db.Soldiers.Add(soldier);
-        }
-
         public Soldier find(int id)
         {
             Soldier x = db.Soldiers.Find(id);

@@ -61,6 +61,10 @@ namespace Army_Management_System.Tests
             Assert.Contains("<td>12 Mall Road, Multan</td>", profile);
             Assert.Contains(Convert.ToBase64String(Site.Picture), profile);
 
+            form["cnic"] = "35202-1234567-99";
+            Assert.Contains("The admin was not saved", site.Post("Admin/Edit_Admin/" + id, form));
+            form["cnic"] = "35202-1234567-9";
+
             byte[] picture = Site.Picture.Concat(new byte[] { 1, 2, 3 }).ToArray();
             form["new_image_value"] = "1";
             Assert.Equal("/Admin/List_Admin", site.Post("Admin/Edit_Admin/" + id, form, picture));

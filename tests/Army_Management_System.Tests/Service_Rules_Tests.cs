@@ -51,9 +51,11 @@ namespace Army_Management_System.Tests
                 if (row is Sport) soldier.Sports.Add((Sport)row);
                 if (row is ACR) soldier.ACRs.Add((ACR)row);
             }
-            var service = new Soldier_Services();
-            service.add(soldier);
-            service.save();
+            using (var db = new Database1Entities())
+            {
+                db.Soldiers.Add(soldier);
+                db.SaveChanges();
+            }
             return soldier;
         }
 
