@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Web;
 using System.Web.Mvc;
 using Army_Management_System.Models;
@@ -121,6 +122,8 @@ namespace Army_Management_System.Controllers
             return View(admin);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete_Admin(int id){
             Admin admin=admin_service.find(id);
             admin_service.Delete_Admin_Service(admin);
@@ -135,38 +138,38 @@ namespace Army_Management_System.Controllers
 
 public ActionResult Search_Soldier_Filters(
 string person_number,  
-int rank_id, //these belong to dropdown list . will be id from view
-int trade_id, 
+[DefaultValue(0)] int rank_id, //these belong to dropdown list . will be id from view
+[DefaultValue(0)] int trade_id, 
 string name,
-int height, 
-int weight, 
-int beard,
+[DefaultValue(0)] int height, 
+[DefaultValue(0)] int weight, 
+[DefaultValue(0)] int beard,
 string complexion,  
-int cl_compsn, //these belong to dropdown list . will be id from view
+[DefaultValue(0)] int cl_compsn, //these belong to dropdown list . will be id from view
 string date_of_enrl, //string serving as date
 string date_of_present_rank, //string serving as date
 
 string date_of_sod, //string serving as date
 
 string cnic, 
-int marital_status, //these belong to dropdown list . will be id from view
+[DefaultValue(0)] int marital_status, //these belong to dropdown list . will be id from view
 string caste,
 string sect,
-int blood_group, //these belong to dropdown list . will be id from view
-int military, //these belong to dropdown list . will be id from view
-int civil, //these belong to dropdown list . will be id from view
-int red_entry,//these belong to dropdown list . will be id from view
-int sport_name,//these belong to dropdown list . will be id from view
-int medical_category,//these belong to dropdown list . will be id from view
+[DefaultValue(0)] int blood_group, //these belong to dropdown list . will be id from view
+[DefaultValue(0)] int military, //these belong to dropdown list . will be id from view
+[DefaultValue(0)] int civil, //these belong to dropdown list . will be id from view
+[DefaultValue(0)] int red_entry,//these belong to dropdown list . will be id from view
+[DefaultValue(0)] int sport_name,//these belong to dropdown list . will be id from view
+[DefaultValue(0)] int medical_category,//these belong to dropdown list . will be id from view
 string course_name,
 string village,
 string p_o,
 string thana,
 string tehsil,
 string distt,
-int soldier_service_status,//these belong to dropdown list . will be id from view
+[DefaultValue(0)] int soldier_service_status,//these belong to dropdown list . will be id from view
 string acr_year,
-int accr_grading_scale //these belong to dropdown list . will be id from view
+[DefaultValue(0)] int accr_grading_scale //these belong to dropdown list . will be id from view
 
 )
 {

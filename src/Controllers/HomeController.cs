@@ -59,7 +59,7 @@ namespace Army_Management_System.Controllers
                 string base64 = Convert.ToBase64String(admin.Image);
                 // Builds a data URI that a view can put straight into an image src, with no
                 // separate image request.
-                string image = string.Format("data:img/gif;base64,{0}", base64);
+                string image = string.Format("data:image/gif;base64,{0}", base64);
                 
                 Session["admin_image"] = image;
 

@@ -1,6 +1,7 @@
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using Army_Management_System.Utils;
+using System.ComponentModel;
 using System.Web;
 using System.Web.Mvc;
 using System;
@@ -175,6 +176,7 @@ namespace Army_Management_System.Controllers
 
         public ActionResult Delete_Soldier(int id)
         {
+            if ((int?)Session["admin_delete_permission"] != 1) return RedirectToAction("List_Soldier");
             Soldier soldier = soldier_service.find(id);
             soldier.Is_Active = Constants.zeroValue;
             soldier_service.save();
@@ -268,14 +270,14 @@ namespace Army_Management_System.Controllers
             return View(soldier_service.Retired_Soldiers());
         }
 
-        public ActionResult Search_Soldier_Filters(String person_number, int rank_id,
-            int trade_id, String name, int height, int weight, int beard,
-            String complexion, int cl_compsn, String date_of_enrl,
-            String date_of_present_rank, String date_of_sod, String cnic, int marital_status, String caste, String sect,
-            int blood_group, int military, int civil, int red_entry, int sport_name, int medical_category,
+        public ActionResult Search_Soldier_Filters(String person_number, [DefaultValue(0)] int rank_id,
+            [DefaultValue(0)] int trade_id, String name, [DefaultValue(0)] int height, [DefaultValue(0)] int weight, [DefaultValue(0)] int beard,
+            String complexion, [DefaultValue(0)] int cl_compsn, String date_of_enrl,
+            String date_of_present_rank, String date_of_sod, String cnic, [DefaultValue(0)] int marital_status, String caste, String sect,
+            [DefaultValue(0)] int blood_group, [DefaultValue(0)] int military, [DefaultValue(0)] int civil, [DefaultValue(0)] int red_entry, [DefaultValue(0)] int sport_name, [DefaultValue(0)] int medical_category,
             String course_name, String village,
-            String p_o, String thana, String tehsil, String distt, int soldier_service_status,
-            String acr_year, int accr_grading_scale
+            String p_o, String thana, String tehsil, String distt, [DefaultValue(0)] int soldier_service_status,
+            String acr_year, [DefaultValue(0)] int accr_grading_scale
             )
         {
           DateTime date1 = App_Utils.strToDateTime(date_of_enrl);

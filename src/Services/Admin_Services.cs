@@ -43,7 +43,7 @@ namespace Army_Management_System.Services
                 fc.obj = admin;
                 fc.status = 1;
             }
-            catch (Exception ex)
+            catch (InvalidOperationException ex)
             {
                 fc.obj = null;
                 fc.status = 0;
@@ -134,8 +134,7 @@ namespace Army_Management_System.Services
                 admin.Permission_Edit_Soldier = App_Utils.strToInt(collection["edit_soldier"]);
                 admin.Permission_Delete_Soldier = App_Utils.strToInt(collection["delete_soldier"]);
 
-                admin.Created_At = App_Utils.getCurrentTime();
-                admin.Updated_At = admin.Created_At;
+                admin.Updated_At = App_Utils.getCurrentTime();
                 admin.Is_Active = Constants.Active;
 
                 

@@ -7,24 +7,24 @@ namespace Army_Management_System.Utils
     {
         public static int strToInt(string str)
         {
-            int value = -1;
-            int.TryParse(str, out value);
+            int value;
+            if (!int.TryParse(str, out value)) value = -1;
 
             return value;
         }
 
         public static double strToDouble(string str)
         {
-            double value = -1;
-            double.TryParse(str, out value);
+            double value;
+            if (!double.TryParse(str, out value)) value = -1;
 
             return value;
         }
 
         public static decimal strToDecimal(string str)
         {
-            decimal value = -1;
-            decimal.TryParse(str, out value);
+            decimal value;
+            if (!decimal.TryParse(str, out value)) value = -1;
 
             return value;
         }
@@ -54,9 +54,9 @@ namespace Army_Management_System.Utils
         {
             if (obj == null)
             {
-                return false;
+                return true;
             }
-            return true;
+            return false;
         }
 
         public static DateTime getCurrentUtcTime()

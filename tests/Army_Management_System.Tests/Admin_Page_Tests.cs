@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -51,6 +52,7 @@ namespace Army_Management_System.Tests
         public void An_edited_admin_shows_the_changes_and_keeps_its_picture_until_a_new_one_is_sent()
         {
             int id = site.AddAdmin(Site.AdminForm(Site.Unique("Edit")));
+            object created = Site.AdminCreatedAt(id);
             Dictionary<string, string> form = Site.FormFields(site.Page("Admin/Edit_Admin/" + id));
             string name = Site.Unique("Edited");
             form["name"] = name;
@@ -60,6 +62,7 @@ namespace Army_Management_System.Tests
             Assert.Contains("<h2>Major " + name + "</h2>", profile);
             Assert.Contains("<td>12 Mall Road, Multan</td>", profile);
             Assert.Contains(Convert.ToBase64String(Site.Picture), profile);
+            Assert.Equal(created, Site.AdminCreatedAt(id));
 
             form["cnic"] = "35202-1234567-99";
             Assert.Contains("The admin was not saved", site.Post("Admin/Edit_Admin/" + id, form));
@@ -72,11 +75,13 @@ namespace Army_Management_System.Tests
         }
 
         [Fact]
-        public void A_deleted_admin_leaves_the_admin_list_and_the_dashboard()
+        public void A_deleted_admin_leaves_the_admin_list_and_the_dashboard_but_not_on_a_link()
         {
             string name = Site.Unique("Deleted");
             int id = site.AddAdmin(Site.AdminForm(name));
-            Assert.Equal("/Admin/List_Admin", site.Redirect("Admin/Delete_Admin/" + id));
+            Assert.Equal(HttpStatusCode.NotFound, site.Status("Admin/Delete_Admin/" + id));
+            Assert.True(Site.Shows(site.Page("Admin/List_Admin"), name));
+            Assert.Equal("/Admin/List_Admin", site.Post("Admin/Delete_Admin/" + id, Site.FormFields(site.Page("Admin/List_Admin"))));
             Assert.False(Site.Shows(site.Page("Admin/List_Admin"), name));
             Assert.DoesNotContain(name, site.Page("Admin"));
         }
@@ -90,6 +95,7 @@ namespace Army_Management_System.Tests
             Dictionary<string, string> form = Site.FormFields(site.Page("Admin"));
             form["name"] = name;
             form["soldier_service_status"] = "2";
+            form["trade_id"] = "";
             Assert.True(Site.Shows(site.Query("Admin/Search_Soldier_Filters", form), "PN-" + name));
             form["soldier_service_status"] = "3";
             Assert.False(Site.Shows(site.Query("Admin/Search_Soldier_Filters", form), "PN-" + name));

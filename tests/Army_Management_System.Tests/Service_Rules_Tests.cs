@@ -24,10 +24,8 @@ namespace Army_Management_System.Tests
             AppDomain.CurrentDomain.SetData("DataDirectory", folder);
             string file = Path.Combine(folder, "Database1.sqlite");
             File.Delete(file);
-            using (DbConnection connection = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection())
+            using (DbConnection connection = Site.Database(file))
             {
-                connection.ConnectionString = "Data Source=" + file;
-                connection.Open();
                 DbCommand command = connection.CreateCommand();
                 command.CommandText = File.ReadAllText(Site.RepoFile("src/App_Data/Database1.sql"));
                 command.ExecuteNonQuery();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -53,6 +54,12 @@ namespace Army_Management_System.Tests
             return Answer(client.GetAsync(path).Result, path);
         }
 
+        /// <summary>The status that a GET answers with.</summary>
+        public HttpStatusCode Status(string path)
+        {
+            return client.GetAsync(path).Result.StatusCode;
+        }
+
         /// <summary>A page that must answer 200.</summary>
         public string Page(string path)
         {
@@ -94,7 +101,7 @@ namespace Army_Management_System.Tests
             foreach (Match input in Regex.Matches(form, "<input [^>]*>"))
             {
                 string tag = input.Value, type = Attribute(tag, "type");
-                if (type != "submit" && type != "file" && (type != "checkbox" || tag.Contains("checked"))) fields[Attribute(tag, "name")] = Attribute(tag, "value") ?? "";
+                if (type != "submit" && type != "file") fields[Attribute(tag, "name")] = Attribute(tag, "value") ?? "";
             }
             foreach (Match select in Regex.Matches(form, "<select name=\"(\\w+)\">(.*?)</select>", RegexOptions.Singleline))
             {
@@ -158,7 +165,8 @@ namespace Army_Management_System.Tests
             return new Dictionary<string, string>
             {
                 { "name", name }, { "username", name }, { "password", "secret" }, { "cnic", "35202-1234567-9" }, { "email", "officer@example.com" },
-                { "phone", "0300-1234567" }, { "address", "12 Mall Road" }, { "city", "Lahore" }, { "rank", "8" }, { "view_soldier", "1" }
+                { "phone", "0300-1234567" }, { "address", "12 Mall Road" }, { "city", "Lahore" }, { "rank", "8" },
+                { "view_soldier", "1" }, { "add_soldier", "0" }, { "edit_soldier", "0" }, { "delete_soldier", "0" }
             };
         }
 
@@ -167,6 +175,30 @@ namespace Army_Management_System.Tests
         {
             Assert.Equal("/Admin/Admin_Form_Data", Post("Admin/Create_Admin", form, Picture));
             return IdAfter(Page("Admin/List_Admin"), form["name"], "Profile_Admin");
+        }
+
+        /// <summary>An open connection to a SQLite database file (the site's own when none is named).</summary>
+        public static DbConnection Database(string file = null)
+        {
+            DbConnection connection = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateConnection();
+            connection.ConnectionString = "Data Source=" + (file ?? RepoFile("src/App_Data/Database1.sqlite"));
+            connection.Open();
+            return connection;
+        }
+
+        /// <summary>When the site's database says that an admin was created.</summary>
+        public static object AdminCreatedAt(int id)
+        {
+            using (DbConnection connection = Database())
+            {
+                DbCommand command = connection.CreateCommand();
+                command.CommandText = "select Created_At from Admin where Id = @id";
+                DbParameter parameter = command.CreateParameter();
+                parameter.ParameterName = "id";
+                parameter.Value = id;
+                command.Parameters.Add(parameter);
+                return command.ExecuteScalar();
+            }
         }
 
         /// <summary>Whether a page shows a cell holding exactly this text.</summary>

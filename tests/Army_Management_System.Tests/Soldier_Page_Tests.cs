@@ -13,11 +13,13 @@ namespace Army_Management_System.Tests
         public void An_added_soldier_shows_its_fields_lookup_names_picture_and_related_rows_on_its_profile()
         {
             string name = Site.Unique("Added");
-            int id = site.AddSoldier(Site.SoldierForm(name, leave_from: "2025-02-01"));
+            Dictionary<string, string> form = Site.SoldierForm(name, leave_from: "2025-02-01");
+            form["no_of_daughters"] = "";
+            int id = site.AddSoldier(form);
 
             string profile = site.Page("Soldier/Profile_Soldier/" + id);
             foreach (string text in new[] { "<h2>Naik " + name + "</h2>", "<td>PN-" + name + "</td>", "<td>Signals</td>", "<td>O+</td>",
-                "<td>Pathan</td>", "<td>Intermediate</td>", "<td>2015-03-04</td>", "Quetta, 2024-01-01 to 2027-01-01", Convert.ToBase64String(Site.Picture),
+                "<td>Pathan</td>", "<th>Daughters</th><td>-1</td>", "<td>Intermediate</td>", "<td>2015-03-04</td>", "Quetta, 2024-01-01 to 2027-01-01", Convert.ToBase64String(Site.Picture),
                 "<li>Amina</li>", "<li>Hockey</li>", "<li>CMH Quetta: Malaria, category B, 2021-01-01 to 2021-01-05</li>",
                 "<li>Signals Course: grade A, Average</li>", "<li>Lahore, 5 Bn, 2016-01-01 to 2018-01-01</li>", "<li>2022: Outstanding</li>",
                 "<li>2025-02-01 to 2025-02-01, 20 days (last leave 30)</li>" })
@@ -50,10 +52,14 @@ namespace Army_Management_System.Tests
         }
 
         [Fact]
-        public void A_deactivated_soldier_leaves_the_list_until_it_is_activated()
+        public void A_deactivated_soldier_leaves_the_list_until_it_is_activated_and_only_with_the_delete_permission()
         {
             string person_number = "PN-" + Site.Unique("Deactivated");
             int id = site.AddSoldier(Site.SoldierForm(person_number.Substring(3)));
+            string viewer = Site.Unique("Viewer");
+            site.AddAdmin(Site.AdminForm(viewer));
+            Assert.Equal("/Soldier/List_Soldier", Site.SignedIn(viewer, "secret").Redirect("Soldier/Delete_Soldier/" + id));
+            Assert.True(Site.Shows(site.Page("Soldier/List_Soldier"), person_number));
 
             Assert.Equal("/Soldier/List_Soldier", site.Redirect("Soldier/Delete_Soldier/" + id));
             Assert.False(Site.Shows(site.Page("Soldier/List_Soldier"), person_number));
@@ -107,6 +113,7 @@ namespace Army_Management_System.Tests
             Dictionary<string, string> form = Site.FormFields(site.Page("Soldier/Search_Soldier"));
             Assert.Equal(31, form.Count);
             form["name"] = name.Substring(3).ToUpper();
+            form["rank_id"] = "";
             string result = site.Query("Soldier/Search_Soldier_Filters", form);
             Assert.True(Site.Shows(result, "PN-" + name));
             Assert.False(Site.Shows(result, other));
