@@ -191,7 +191,7 @@ string acr_year,
     return PartialView("Soldier_Search_Filter_Partial_List", searchOut );
 }
 
-public ActionResult xyz(string name){
+public ActionResult Search_Soldier_By_Name(string name){
     List<Soldier> searchOut = soldier_service.listbyName(name);
     return PartialView("Soldier_Search_Filter_Partial_List", searchOut );
 }

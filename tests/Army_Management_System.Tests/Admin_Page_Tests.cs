@@ -99,7 +99,7 @@ namespace Army_Management_System.Tests
             Assert.True(Site.Shows(site.Query("Admin/Search_Soldier_Filters", form), "PN-" + name));
             form["soldier_service_status"] = "3";
             Assert.False(Site.Shows(site.Query("Admin/Search_Soldier_Filters", form), "PN-" + name));
-            Assert.True(Site.Shows(site.Query("Admin/xyz", new Dictionary<string, string> { { "name", name } }), "PN-" + name));
+            Assert.True(Site.Shows(site.Query("Admin/Search_Soldier_By_Name", new Dictionary<string, string> { { "name", name } }), "PN-" + name));
         }
     }
 }
