@@ -3,7 +3,7 @@ namespace Army_Management_System.AppConstants
     public class Constants
     {
         public const int Active = 1;
-        public const int zeroValue = 0;
+        public const int Inactive = 0;
 
         // Ids of the Soldier_Service_Status rows seeded in App_Data/Database1.sql.
         public const int Present = 1;

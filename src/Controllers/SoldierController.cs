@@ -178,7 +178,7 @@ namespace Army_Management_System.Controllers
         {
             if ((int?)Session["admin_delete_permission"] != 1) return RedirectToAction("List_Soldier");
             Soldier soldier = soldier_service.find(id);
-            soldier.Is_Active = Constants.zeroValue;
+            soldier.Is_Active = Constants.Inactive;
             soldier_service.save();
             return RedirectToAction("List_Soldier");
             

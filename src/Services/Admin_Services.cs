@@ -150,7 +150,7 @@ namespace Army_Management_System.Services
         {
             try
             {             
-                admin.Is_Active = Constants.zeroValue;
+                admin.Is_Active = Constants.Inactive;
 
                
                 db.SaveChanges();

@@ -180,7 +180,7 @@ namespace Army_Management_System.Services
 
         public List<Soldier> listOfAllDeactiveSoldiers()
         {
-            return db.Soldiers.Where(x => x.Is_Active == Constants.zeroValue).ToList();
+            return db.Soldiers.Where(x => x.Is_Active == Constants.Inactive).ToList();
         }
 
         public List<Soldier> Total_Str_Soldier()

@@ -81,10 +81,10 @@ namespace Army_Management_System.Tests
             Add("posted_out", Constants.Posted_Out);
             Add("retired", Constants.Retired);
             Add("permanent", Constants.Permanent_Posting);
-            Add("deactivated", Constants.Present, is_active: Constants.zeroValue);
+            Add("deactivated", Constants.Present, is_active: Constants.Inactive);
             Add("leave_this_year", Constants.Present, related: Leave(year));
             Add("leave_last_year", Constants.Present, related: Leave(year - 1));
-            Add("leave_inactive", Constants.Present, related: Leave(year, Constants.zeroValue));
+            Add("leave_inactive", Constants.Present, related: Leave(year, Constants.Inactive));
 
             var service = new Soldier_Services();
             string[] all = { "ere_red_entry", "in_sta_comd", "leave_inactive", "leave_last_year", "leave_this_year", "on_course",
@@ -121,10 +121,10 @@ namespace Army_Management_System.Tests
                 new ACR { ACR_Year = "2022", ACR_Performance_Name_Id = 1, Is_Active = Constants.Active, Created_At = now, Updated_At = now },
                 new ACR { ACR_Year = "2023", ACR_Performance_Name_Id = 2, Is_Active = Constants.Active, Created_At = now, Updated_At = now } });
             Add("Ali Raza", Constants.Present, rank_id: 3, enrolled_days_later: 1, related: new object[] {
-                new Sport { Sport_Name_Id = 2, Is_Active = Constants.zeroValue, Created_At = now, Updated_At = now },
+                new Sport { Sport_Name_Id = 2, Is_Active = Constants.Inactive, Created_At = now, Updated_At = now },
                 new ACR { ACR_Year = "2022", ACR_Performance_Name_Id = 2, Is_Active = Constants.Active, Created_At = now, Updated_At = now } });
             Add("Bilal", Constants.Present, rank_id: 2);
-            Add("Ali Deactivated", Constants.Present, is_active: Constants.zeroValue);
+            Add("Ali Deactivated", Constants.Present, is_active: Constants.Inactive);
 
             Assert.Equal(new[] { "Ali Khan", "Ali Raza", "Bilal" }, Search());
             Assert.Equal(new[] { "Ali Khan", "Ali Raza" }, Search(name: "ali"));
