@@ -28,10 +28,10 @@ namespace Army_Management_System.Services
             return acr;
         }
 
-        public List<Models.ACR> listOfAllWives()
+        public List<Models.ACR> listOfAllACRs()
         {
-            List<Models.ACR> wives = db.ACRs.Where(x => x.Is_Active == 1).ToList();
-            return wives;
+            List<Models.ACR> acrs = db.ACRs.Where(x => x.Is_Active == 1).ToList();
+            return acrs;
         }
 
         /// <summary>
