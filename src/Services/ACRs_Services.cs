@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +31,7 @@ namespace Army_Management_System.Services
 
         public List<Models.ACR> listOfAllACRs()
         {
-            List<Models.ACR> acrs = db.ACRs.Where(x => x.Is_Active == 1).ToList();
+            List<Models.ACR> acrs = db.ACRs.Where(x => x.Is_Active == Constants.Active).ToList();
             return acrs;
         }
 
@@ -40,13 +41,13 @@ namespace Army_Management_System.Services
         /// </summary>
         public Models.ACR findBySoldier(int id)
         {
-            Models.ACR w = db.ACRs.Where(x => x.Soldier_Id == id && x.Is_Active == 1).FirstOrDefault();
+            Models.ACR w = db.ACRs.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
             return w;
         }
 
         public List<Models.ACR> listOfAllACRsBySoldier(int id)
         {
-            List<Models.ACR> w = db.ACRs.Where(x => x.Soldier_Id == id && x.Is_Active == 1).ToList();
+            List<Models.ACR> w = db.ACRs.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
             return w;
         }
 

@@ -29,7 +29,7 @@ namespace Army_Management_System.Services
 
         public List<Admin> listOfAllAdmins()
         {
-            List<Admin> fc = db.Admins.Where(x => x.Is_Active == 1).ToList();
+            List<Admin> fc = db.Admins.Where(x => x.Is_Active == Constants.Active).ToList();
 
             return fc;
         }

@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +31,7 @@ namespace Army_Management_System.Services
 
         public List<Models.Course> listOfAllCourses()
         {
-            List<Models.Course> course = db.Courses.Where(x => x.Is_Active == 1).ToList();
+            List<Models.Course> course = db.Courses.Where(x => x.Is_Active == Constants.Active).ToList();
             return course;
         }
 
@@ -39,14 +40,14 @@ namespace Army_Management_System.Services
         /// </summary>
         public Models.Course findBySoldier(int id)
         {
-            Models.Course w = db.Courses.Where(x => x.Soldier_Id == id && x.Is_Active == 1).FirstOrDefault();//Take only one
+            Models.Course w = db.Courses.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();//Take only one
             return w;
         }
 
         public List<Models.Course> listOfAllCoursesBySoldier(int id)
         {
             // Returns an empty list, not null, when nothing matches.
-            List<Models.Course> w = db.Courses.Where(x => x.Soldier_Id == id && x.Is_Active == 1).ToList();
+            List<Models.Course> w = db.Courses.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
             return w;
         }
 

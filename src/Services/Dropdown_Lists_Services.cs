@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,80 +20,80 @@ namespace Army_Management_System.Services
         {
             // Only rows with Is_Active equal to 1 appear; rows with any other value, including 0,
             // are hidden from dropdowns. An empty list means no active rows.
-            var rank = (from x in db.Rank_Names where x.Is_Active == 1 select x).ToList();
+            var rank = (from x in db.Rank_Names where x.Is_Active == Constants.Active select x).ToList();
             return rank;
         }
         public List<Trade_Names> listOfAllTrade()
         {
-            var trade = (from x in db.Trade_Names where x.Is_Active == 1 select x).ToList();
+            var trade = (from x in db.Trade_Names where x.Is_Active == Constants.Active select x).ToList();
             return trade;
         }
         public List<Class_Composition_Names> listOfClassComposition()
         {
-            var classcomposition = (from x in db.Class_Composition_Names where x.Is_Active == 1 select x).ToList();
+            var classcomposition = (from x in db.Class_Composition_Names where x.Is_Active == Constants.Active select x).ToList();
             return classcomposition;
         }
         public List<Blood_Group_Names> listOfBloodGroup()
         {
             // This table spells the flag IS_Active, unlike the others.
-            var blood = (from x in db.Blood_Group_Names where x.IS_Active == 1 select x).ToList();
+            var blood = (from x in db.Blood_Group_Names where x.IS_Active == Constants.Active select x).ToList();
             return blood;
         }
         public List<Military_Qualification_Names> listOfMilitaryQualification()
         {
-            var ma = (from x in db.Military_Qualification_Names where x.Is_Active == 1 select x).ToList();
+            var ma = (from x in db.Military_Qualification_Names where x.Is_Active == Constants.Active select x).ToList();
             return ma;
         }
 
         public List<Civil_Qualification_Names> listOfCivilQualification()
         {
-            var c = (from x in db.Civil_Qualification_Names where x.Is_Active == 1 select x).ToList();
+            var c = (from x in db.Civil_Qualification_Names where x.Is_Active == Constants.Active select x).ToList();
             return c;
         }
 
         public List<Sport_Names> listOfSportNames()
         {
-            var sn = (from x in db.Sport_Names where x.Is_Active == 1 select x).ToList();
+            var sn = (from x in db.Sport_Names where x.Is_Active == Constants.Active select x).ToList();
             return sn;
         }
         public List<Medical_Record_Category_Names> listOfMedicalCategoryNames()
         {
-            var mrc = (from x in db.Medical_Record_Category_Names where x.Is_Active == 1 select x).ToList();
+            var mrc = (from x in db.Medical_Record_Category_Names where x.Is_Active == Constants.Active select x).ToList();
             return mrc;
         }
         public List<Grading_Names> listOfCoursesGradingNames()
         {
-            var cgn = (from x in db.Grading_Names where x.Is_Active == 1 select x).ToList();
+            var cgn = (from x in db.Grading_Names where x.Is_Active == Constants.Active select x).ToList();
             return cgn;
         }
         public List<Ability_Names> listOfCoursesAbilityNames()
         {
-            var can = (from x in db.Ability_Names where x.Is_Active == 1 select x).ToList();
+            var can = (from x in db.Ability_Names where x.Is_Active == Constants.Active select x).ToList();
             return can;
         }
         public List<ACR_Performance_Names> listOfACRsPerformanceNames()
         {
-            var acrn = (from x in db.ACR_Performance_Names where x.Is_Active == 1 select x).ToList();
+            var acrn = (from x in db.ACR_Performance_Names where x.Is_Active == Constants.Active select x).ToList();
             return acrn;
         }
         public List<Soldier_Service_Status> listOfSoldierServiceStatusNames()
         {
-            var ssn = (from x in db.Soldier_Service_Status where x.Is_Active == 1 select x).ToList();
+            var ssn = (from x in db.Soldier_Service_Status where x.Is_Active == Constants.Active select x).ToList();
             return ssn;
         }
         public List<Height> listOfHeights()
         {
-            var h = (from x in db.Heights where x.Is_Active == 1 select x).ToList();
+            var h = (from x in db.Heights where x.Is_Active == Constants.Active select x).ToList();
             return h;
         }
         public List<Weight> listOfWeights()
         {
-            var w = (from x in db.Weights where x.Is_Active == 1 select x).ToList();
+            var w = (from x in db.Weights where x.Is_Active == Constants.Active select x).ToList();
             return w;
         }
         public List<Marital_Status> listOfMaritalStatus()
         {
-            var ms = (from x in db.Marital_Status where x.Is_Active == 1 select x).ToList();
+            var ms = (from x in db.Marital_Status where x.Is_Active == Constants.Active select x).ToList();
             return ms;
         }
         /// <summary>
@@ -100,7 +101,7 @@ namespace Army_Management_System.Services
         /// </summary>
         public List<Month_Total_Service> listOfMonths()
         {
-            var m = (from x in db.Month_Total_Service where x.Is_Active == 1 select x).ToList();
+            var m = (from x in db.Month_Total_Service where x.Is_Active == Constants.Active select x).ToList();
             return m;
         }
         /// <summary>
@@ -109,7 +110,7 @@ namespace Army_Management_System.Services
         /// </summary>
         public List<Sport> listOfSportsBySoldier(int id)
         {
-            var x = (from y in db.Sports where y.Soldier_Id == id && y.Is_Active == 1 select y).ToList();
+            var x = (from y in db.Sports where y.Soldier_Id == id && y.Is_Active == Constants.Active select y).ToList();
             return x;
          }
     }

@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,19 +26,19 @@ namespace Army_Management_System.Services
         }
         public List<Hospital_Admission> listOfAllHospitals()
         {
-            var hs = (from x in db.Hospital_Admission where x.Is_Active == 1 select x).ToList();
+            var hs = (from x in db.Hospital_Admission where x.Is_Active == Constants.Active select x).ToList();
             return hs;
         }
         public List<Hospital_Admission> listOfAllHospitalsBySoldier(int id)
         {
-            var hs = (from x in db.Hospital_Admission where x.Soldier_Id == id && x.Is_Active == 1 select x).ToList();
+            var hs = (from x in db.Hospital_Admission where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
             return hs;
         }
         public Hospital_Admission findbySoldier(int id)
         {
             // Returns the first active admission for the soldier with no ordering, so which one is
             // returned is not fixed when there are several; null when none.
-            Hospital_Admission hs = db.Hospital_Admission.Where(x => x.Soldier_Id == id && x.Is_Active == 1).FirstOrDefault();
+            Hospital_Admission hs = db.Hospital_Admission.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
             return hs;
         }
         public void save()

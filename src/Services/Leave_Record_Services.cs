@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,18 +23,18 @@ namespace Army_Management_System.Services
         }
         public List<Leave_Report> listOfAllLeaveReports()
         {
-            var l = (from x in db.Leave_Report where x.Is_Active == 1 select x).ToList();
+            var l = (from x in db.Leave_Report where x.Is_Active == Constants.Active select x).ToList();
             return l;
         }
         public Leave_Report findBySoldier(int id)
         {
             // First active report for the soldier, unordered; null when the soldier has none.
-            Leave_Report hs = db.Leave_Report.Where(x => x.Soldier_Id == id && x.Is_Active == 1).FirstOrDefault();
+            Leave_Report hs = db.Leave_Report.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
             return hs;
         }
         public List<Leave_Report> listOfAllLeaveReportBySoldier(int id)
         {
-            var hs = (from x in db.Leave_Report where x.Soldier_Id == id && x.Is_Active == 1 select x).ToList();
+            var hs = (from x in db.Leave_Report where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
             return hs;
         }
         public void save()

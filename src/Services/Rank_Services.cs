@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Data;
@@ -26,7 +27,7 @@ namespace Army_Management_System.Services
 
         public List<Rank_Names> listOfRankNames()
         {
-            List<Rank_Names> fc = db.Rank_Names.Where(x => x.Is_Active == 1).ToList();
+            List<Rank_Names> fc = db.Rank_Names.Where(x => x.Is_Active == Constants.Active).ToList();
 
             return fc;
         }

@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,20 +24,20 @@ namespace Army_Management_System.Services
         }
         public List<Services_Record> listOfAllPreviousServiceRecord()
         {
-            var previous = (from x in db.Services_Record where x.Is_Active == 1 select x).ToList();
+            var previous = (from x in db.Services_Record where x.Is_Active == Constants.Active select x).ToList();
             return previous;
         }
         public Services_Record findBySoldier(int id)
         {
             // Any one active record of the soldier, with no ordering applied; null when there is
             // none.
-            Services_Record previous = db.Services_Record.Where(x => x.Soldier_Id == id && x.Is_Active == 1).FirstOrDefault();
+            Services_Record previous = db.Services_Record.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
             return previous;
         }
 
         public List<Services_Record> listOfAllPreviousServiceRecordBySoldier(int id)
         {
-            var previous = (from x in db.Services_Record where x.Soldier_Id == id && x.Is_Active == 1 select x).ToList();
+            var previous = (from x in db.Services_Record where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
             return previous;
         }
         /// <summary>

@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Data;
@@ -24,7 +25,7 @@ namespace Army_Management_System.Services
 
 
         public List<Sport> listOfAllSports() {
-            List<Sport> fc = db.Sports.Where(x => x.Is_Active == 1).ToList();
+            List<Sport> fc = db.Sports.Where(x => x.Is_Active == Constants.Active).ToList();
 
             return fc;
         }

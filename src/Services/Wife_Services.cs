@@ -1,3 +1,4 @@
+using Army_Management_System.AppConstants;
 using Army_Management_System.Models;
 using System.Collections.Generic;
 using System.Data;
@@ -25,19 +26,19 @@ namespace Army_Management_System.Services
 
         public List<Wife> listOfAllWives()
         {
-            List<Wife> fc = db.Wives.Where(x => x.Is_Active == 1).ToList();
+            List<Wife> fc = db.Wives.Where(x => x.Is_Active == Constants.Active).ToList();
 
             return fc;
         }
         public List<Wife_Number> listOfAllWifeNumber()
         {
-            List<Wife_Number> fc = db.Wife_Number.Where(x => x.Is_Active == 1).ToList();
+            List<Wife_Number> fc = db.Wife_Number.Where(x => x.Is_Active == Constants.Active).ToList();
 
             return fc;
         }
         public List<Wife> listOfAllWivesBySoldier(int id)
         {
-            List<Wife> fc = db.Wives.Where(x => x.Soldier_Id == id && x.Is_Active == 1).ToList();
+            List<Wife> fc = db.Wives.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
 
             return fc;
         }
