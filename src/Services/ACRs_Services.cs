@@ -25,14 +25,12 @@ namespace Army_Management_System.Services
         {
             // Find returns an entity already tracked by this context without a query, and null
             // when the id does not exist.
-            Models.ACR acr = db.ACRs.Find(id);
-            return acr;
+            return db.ACRs.Find(id);
         }
 
         public List<Models.ACR> listOfAllACRs()
         {
-            List<Models.ACR> acrs = db.ACRs.Where(x => x.Is_Active == Constants.Active).ToList();
-            return acrs;
+            return db.ACRs.Where(x => x.Is_Active == Constants.Active).ToList();
         }
 
         /// <summary>
@@ -41,14 +39,12 @@ namespace Army_Management_System.Services
         /// </summary>
         public Models.ACR findBySoldier(int id)
         {
-            Models.ACR w = db.ACRs.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
-            return w;
+            return db.ACRs.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
         }
 
         public List<Models.ACR> listOfAllACRsBySoldier(int id)
         {
-            List<Models.ACR> w = db.ACRs.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
-            return w;
+            return db.ACRs.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
         }
 
         /// <summary>

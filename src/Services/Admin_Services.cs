@@ -22,16 +22,13 @@ namespace Army_Management_System.Services
 
         public Admin find(int id)
         {
-            Admin x = db.Admins.Find(id);
-            return x;
+            return db.Admins.Find(id);
         }
 
 
         public List<Admin> listOfAllAdmins()
         {
-            List<Admin> fc = db.Admins.Where(x => x.Is_Active == Constants.Active).ToList();
-
-            return fc;
+            return db.Admins.Where(x => x.Is_Active == Constants.Active).ToList();
         }
 
         public Login_Services checkLogin(string username, string password)

@@ -25,14 +25,12 @@ namespace Army_Management_System.Services
         {
             // Returns null for an unknown id, and returns deleted or inactive rows too, since
             // Is_Active is not checked.
-            Models.Course course = db.Courses.Find(id);
-            return course;
+            return db.Courses.Find(id);
         }
 
         public List<Models.Course> listOfAllCourses()
         {
-            List<Models.Course> course = db.Courses.Where(x => x.Is_Active == Constants.Active).ToList();
-            return course;
+            return db.Courses.Where(x => x.Is_Active == Constants.Active).ToList();
         }
 
         /// <summary>
@@ -40,15 +38,13 @@ namespace Army_Management_System.Services
         /// </summary>
         public Models.Course findBySoldier(int id)
         {
-            Models.Course w = db.Courses.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();//Take only one
-            return w;
+            return db.Courses.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();//Take only one
         }
 
         public List<Models.Course> listOfAllCoursesBySoldier(int id)
         {
             // Returns an empty list, not null, when nothing matches.
-            List<Models.Course> w = db.Courses.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
-            return w;
+            return db.Courses.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
         }
 
         /// <summary>

@@ -20,89 +20,73 @@ namespace Army_Management_System.Services
         {
             // Only rows with Is_Active equal to 1 appear; rows with any other value, including 0,
             // are hidden from dropdowns. An empty list means no active rows.
-            var rank = (from x in db.Rank_Names where x.Is_Active == Constants.Active select x).ToList();
-            return rank;
+            return (from x in db.Rank_Names where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Trade_Names> listOfAllTrade()
         {
-            var trade = (from x in db.Trade_Names where x.Is_Active == Constants.Active select x).ToList();
-            return trade;
+            return (from x in db.Trade_Names where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Class_Composition_Names> listOfClassComposition()
         {
-            var classcomposition = (from x in db.Class_Composition_Names where x.Is_Active == Constants.Active select x).ToList();
-            return classcomposition;
+            return (from x in db.Class_Composition_Names where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Blood_Group_Names> listOfBloodGroup()
         {
             // This table spells the flag IS_Active, unlike the others.
-            var blood = (from x in db.Blood_Group_Names where x.IS_Active == Constants.Active select x).ToList();
-            return blood;
+            return (from x in db.Blood_Group_Names where x.IS_Active == Constants.Active select x).ToList();
         }
         public List<Military_Qualification_Names> listOfMilitaryQualification()
         {
-            var ma = (from x in db.Military_Qualification_Names where x.Is_Active == Constants.Active select x).ToList();
-            return ma;
+            return (from x in db.Military_Qualification_Names where x.Is_Active == Constants.Active select x).ToList();
         }
 
         public List<Civil_Qualification_Names> listOfCivilQualification()
         {
-            var c = (from x in db.Civil_Qualification_Names where x.Is_Active == Constants.Active select x).ToList();
-            return c;
+            return (from x in db.Civil_Qualification_Names where x.Is_Active == Constants.Active select x).ToList();
         }
 
         public List<Sport_Names> listOfSportNames()
         {
-            var sn = (from x in db.Sport_Names where x.Is_Active == Constants.Active select x).ToList();
-            return sn;
+            return (from x in db.Sport_Names where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Medical_Record_Category_Names> listOfMedicalCategoryNames()
         {
-            var mrc = (from x in db.Medical_Record_Category_Names where x.Is_Active == Constants.Active select x).ToList();
-            return mrc;
+            return (from x in db.Medical_Record_Category_Names where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Grading_Names> listOfCoursesGradingNames()
         {
-            var cgn = (from x in db.Grading_Names where x.Is_Active == Constants.Active select x).ToList();
-            return cgn;
+            return (from x in db.Grading_Names where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Ability_Names> listOfCoursesAbilityNames()
         {
-            var can = (from x in db.Ability_Names where x.Is_Active == Constants.Active select x).ToList();
-            return can;
+            return (from x in db.Ability_Names where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<ACR_Performance_Names> listOfACRsPerformanceNames()
         {
-            var acrn = (from x in db.ACR_Performance_Names where x.Is_Active == Constants.Active select x).ToList();
-            return acrn;
+            return (from x in db.ACR_Performance_Names where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Soldier_Service_Status> listOfSoldierServiceStatusNames()
         {
-            var ssn = (from x in db.Soldier_Service_Status where x.Is_Active == Constants.Active select x).ToList();
-            return ssn;
+            return (from x in db.Soldier_Service_Status where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Height> listOfHeights()
         {
-            var h = (from x in db.Heights where x.Is_Active == Constants.Active select x).ToList();
-            return h;
+            return (from x in db.Heights where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Weight> listOfWeights()
         {
-            var w = (from x in db.Weights where x.Is_Active == Constants.Active select x).ToList();
-            return w;
+            return (from x in db.Weights where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Marital_Status> listOfMaritalStatus()
         {
-            var ms = (from x in db.Marital_Status where x.Is_Active == Constants.Active select x).ToList();
-            return ms;
+            return (from x in db.Marital_Status where x.Is_Active == Constants.Active select x).ToList();
         }
         /// <summary>
         /// Months list for total service, filtered like the other lookups.
         /// </summary>
         public List<Month_Total_Service> listOfMonths()
         {
-            var m = (from x in db.Month_Total_Service where x.Is_Active == Constants.Active select x).ToList();
-            return m;
+            return (from x in db.Month_Total_Service where x.Is_Active == Constants.Active select x).ToList();
         }
         /// <summary>
         /// Unlike the other lists, this one is per soldier: active Sport rows whose Soldier_Id
@@ -110,8 +94,7 @@ namespace Army_Management_System.Services
         /// </summary>
         public List<Sport> listOfSportsBySoldier(int id)
         {
-            var x = (from y in db.Sports where y.Soldier_Id == id && y.Is_Active == Constants.Active select y).ToList();
-            return x;
+            return (from y in db.Sports where y.Soldier_Id == id && y.Is_Active == Constants.Active select y).ToList();
          }
     }
 }

@@ -21,25 +21,21 @@ namespace Army_Management_System.Services
         {
             // Find looks up by key and ignores Is_Active, so an inactive admission is still
             // returned; null when no row matches.
-            var x = db.Hospital_Admission.Find(id);
-            return x;
+            return db.Hospital_Admission.Find(id);
         }
         public List<Hospital_Admission> listOfAllHospitals()
         {
-            var hs = (from x in db.Hospital_Admission where x.Is_Active == Constants.Active select x).ToList();
-            return hs;
+            return (from x in db.Hospital_Admission where x.Is_Active == Constants.Active select x).ToList();
         }
         public List<Hospital_Admission> listOfAllHospitalsBySoldier(int id)
         {
-            var hs = (from x in db.Hospital_Admission where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
-            return hs;
+            return (from x in db.Hospital_Admission where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
         }
         public Hospital_Admission findbySoldier(int id)
         {
             // Returns the first active admission for the soldier with no ordering, so which one is
             // returned is not fixed when there are several; null when none.
-            Hospital_Admission hs = db.Hospital_Admission.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
-            return hs;
+            return db.Hospital_Admission.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
         }
         public void save()
         {

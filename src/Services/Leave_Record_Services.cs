@@ -18,24 +18,20 @@ namespace Army_Management_System.Services
         public Leave_Report find(int id)
         {
             // Returns the report even when it is inactive; null if the key is absent.
-            var x = db.Leave_Report.Find(id);
-            return x;
+            return db.Leave_Report.Find(id);
         }
         public List<Leave_Report> listOfAllLeaveReports()
         {
-            var l = (from x in db.Leave_Report where x.Is_Active == Constants.Active select x).ToList();
-            return l;
+            return (from x in db.Leave_Report where x.Is_Active == Constants.Active select x).ToList();
         }
         public Leave_Report findBySoldier(int id)
         {
             // First active report for the soldier, unordered; null when the soldier has none.
-            Leave_Report hs = db.Leave_Report.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
-            return hs;
+            return db.Leave_Report.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
         }
         public List<Leave_Report> listOfAllLeaveReportBySoldier(int id)
         {
-            var hs = (from x in db.Leave_Report where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
-            return hs;
+            return (from x in db.Leave_Report where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
         }
         public void save()
         {

@@ -20,16 +20,13 @@ namespace Army_Management_System.Services
 
         public Rank_Names find(int id)
         {
-            Rank_Names x = db.Rank_Names.Find(id);
-            return x;
+            return db.Rank_Names.Find(id);
         }
 
 
         public List<Rank_Names> listOfRankNames()
         {
-            List<Rank_Names> fc = db.Rank_Names.Where(x => x.Is_Active == Constants.Active).ToList();
-
-            return fc;
+            return db.Rank_Names.Where(x => x.Is_Active == Constants.Active).ToList();
         }
 
         public void save()

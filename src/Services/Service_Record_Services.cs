@@ -19,26 +19,22 @@ namespace Army_Management_System.Services
         public Services_Record find(int id)
         {
             // Key lookup ignores Is_Active, so inactive records come back too; null if absent.
-            var x = db.Services_Record.Find(id);
-            return x;
+            return db.Services_Record.Find(id);
         }
         public List<Services_Record> listOfAllPreviousServiceRecord()
         {
-            var previous = (from x in db.Services_Record where x.Is_Active == Constants.Active select x).ToList();
-            return previous;
+            return (from x in db.Services_Record where x.Is_Active == Constants.Active select x).ToList();
         }
         public Services_Record findBySoldier(int id)
         {
             // Any one active record of the soldier, with no ordering applied; null when there is
             // none.
-            Services_Record previous = db.Services_Record.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
-            return previous;
+            return db.Services_Record.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).FirstOrDefault();
         }
 
         public List<Services_Record> listOfAllPreviousServiceRecordBySoldier(int id)
         {
-            var previous = (from x in db.Services_Record where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
-            return previous;
+            return (from x in db.Services_Record where x.Soldier_Id == id && x.Is_Active == Constants.Active select x).ToList();
         }
         /// <summary>
         /// Writes every pending add or change tracked by this instance's context in one call.

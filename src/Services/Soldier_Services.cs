@@ -16,8 +16,7 @@ namespace Army_Management_System.Services
 
         public Soldier find(int id)
         {
-            Soldier x = db.Soldiers.Find(id);
-            return x;
+            return db.Soldiers.Find(id);
         }
 
         public void Create_Soldier_Service(FormCollection collection, HttpPostedFileBase image, Soldier soldier, int admin_id)

@@ -19,15 +19,12 @@ namespace Army_Management_System.Services
 
         public Sport find(int id)
         {
-            Sport x = db.Sports.Find(id);
-            return x;
+            return db.Sports.Find(id);
         }
 
 
         public List<Sport> listOfAllSports() {
-            List<Sport> fc = db.Sports.Where(x => x.Is_Active == Constants.Active).ToList();
-
-            return fc;
+            return db.Sports.Where(x => x.Is_Active == Constants.Active).ToList();
         }
 
           public void save()

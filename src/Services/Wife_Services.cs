@@ -19,28 +19,21 @@ namespace Army_Management_System.Services
 
         public Wife find(int id)
         {
-            Wife x = db.Wives.Find(id);
-            return x;
+            return db.Wives.Find(id);
         }
 
 
         public List<Wife> listOfAllWives()
         {
-            List<Wife> fc = db.Wives.Where(x => x.Is_Active == Constants.Active).ToList();
-
-            return fc;
+            return db.Wives.Where(x => x.Is_Active == Constants.Active).ToList();
         }
         public List<Wife_Number> listOfAllWifeNumber()
         {
-            List<Wife_Number> fc = db.Wife_Number.Where(x => x.Is_Active == Constants.Active).ToList();
-
-            return fc;
+            return db.Wife_Number.Where(x => x.Is_Active == Constants.Active).ToList();
         }
         public List<Wife> listOfAllWivesBySoldier(int id)
         {
-            List<Wife> fc = db.Wives.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
-
-            return fc;
+            return db.Wives.Where(x => x.Soldier_Id == id && x.Is_Active == Constants.Active).ToList();
         }
         public void save()
         {

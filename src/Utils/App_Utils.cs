@@ -36,9 +36,7 @@ namespace Army_Management_System.Utils
 
         public static string intTostr(int value)
         {
-            string result = "";
-            result += value;
-            return result;
+            return value.ToString();
         }
 
         public static Boolean isNullorEmpty(string str)
@@ -66,14 +64,11 @@ namespace Army_Management_System.Utils
 
         public static DateTime getCurrentTime()
         {
-            DateTime d = DateTime.Now;
-            return d;
+            return DateTime.Now;
         }
 
         public static DateTime getDateWithoutTime() {
-            DateTime d = DateTime.Now;
-            DateTime d2 = d.Date;
-            return d2;
+            return DateTime.Now.Date;
         }
     }
 }
