@@ -33,22 +33,22 @@ namespace Army_Management_System.Services
 
         public Login_Services checkLogin(string username, string password)
         {
-            Login_Services fc = new Login_Services();
+            Login_Services login = new Login_Services();
             try
             {               
                 Admin admin = db.Admins.Where(x => x.Username == username && x.Passwod == password).First();
-                fc.obj = admin;
-                fc.status = 1;
+                login.obj = admin;
+                login.status = 1;
             }
             catch (InvalidOperationException ex)
             {
-                fc.obj = null;
-                fc.status = 0;
+                login.obj = null;
+                login.status = 0;
 
-                return fc;
+                return login;
             }
 
-            return fc;
+            return login;
         }
 
         public void Create(FormCollection collection, HttpPostedFileBase image, Admin admin)
@@ -68,14 +68,14 @@ namespace Army_Management_System.Services
 
                 admin.Type = "Admin";
 
-                byte[] fc = null;
+                byte[] imageBytes = null;
                 if (image != null)
                 {
                     BinaryReader br = new BinaryReader(image.InputStream);
-                    fc = br.ReadBytes(image.ContentLength);
+                    imageBytes = br.ReadBytes(image.ContentLength);
                 }
 
-                admin.Image = fc;
+                admin.Image = imageBytes;
 
                 admin.Permission_View_Soldier = App_Utils.strToInt(collection["view_soldier"]);
                 admin.Permission_Add_Soldier = App_Utils.strToInt(collection["add_soldier"]);
@@ -113,15 +113,15 @@ namespace Army_Management_System.Services
 
                 admin.Rank_Id = App_Utils.strToInt(collection["rank"]);
 
-                byte[] fc = null;
+                byte[] imageBytes = null;
                 if (image != null)
                 {
                     BinaryReader br = new BinaryReader(image.InputStream);
-                    fc = br.ReadBytes(image.ContentLength);
+                    imageBytes = br.ReadBytes(image.ContentLength);
 
                     if (newImage != 0)
                     {
-                        admin.Image = fc;
+                        admin.Image = imageBytes;
                     }
 
                 }
