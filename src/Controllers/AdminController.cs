@@ -95,7 +95,7 @@ namespace Army_Management_System.Controllers
             try{
                 Admin admin=admin_service.find(id);
                 admin_service.Edit_Service(collection,image,admin);
-                 return RedirectToAction("List_Admin");;
+                 return RedirectToAction("List_Admin");
             }
             catch(System.Data.Entity.Validation.DbEntityValidationException dbEx)
             {
@@ -173,9 +173,9 @@ string acr_year,
 
 )
 {
-    DateTime date_of_enrl_changetype=Army_Management_System.Utils.App_Utils.strToDateTime(date_of_enrl);
-    DateTime date_of_present_rank_changetype=Army_Management_System.Utils.App_Utils.strToDateTime(date_of_present_rank);
-    DateTime date_of_sod_changetype=Army_Management_System.Utils.App_Utils.strToDateTime(date_of_sod);
+    DateTime date_of_enrl_changetype=App_Utils.strToDateTime(date_of_enrl);
+    DateTime date_of_present_rank_changetype=App_Utils.strToDateTime(date_of_present_rank);
+    DateTime date_of_sod_changetype=App_Utils.strToDateTime(date_of_sod);
 
     
     List<Soldier> searchOut=soldier_service.search_soldier_filters_list(
