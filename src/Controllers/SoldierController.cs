@@ -280,11 +280,11 @@ namespace Army_Management_System.Controllers
             String acr_year, [DefaultValue(0)] int accr_grading_scale
             )
         {
-          DateTime date1 = App_Utils.strToDateTime(date_of_enrl);
-            DateTime date2 = App_Utils.strToDateTime(date_of_present_rank);
-            DateTime date3 = App_Utils.strToDateTime(date_of_sod);
+          DateTime enrl_date = App_Utils.strToDateTime(date_of_enrl);
+            DateTime present_rank_date = App_Utils.strToDateTime(date_of_present_rank);
+            DateTime sod_date = App_Utils.strToDateTime(date_of_sod);
             List<Soldier> soldier = soldier_service.search_soldier_filters_list(person_number, rank_id, trade_id, name, height,
-                weight, beard, complexion, cl_compsn, date1, date2, date3,
+                weight, beard, complexion, cl_compsn, enrl_date, present_rank_date, sod_date,
                 cnic, marital_status, caste, sect, blood_group, military, civil, red_entry,
                 sport_name, medical_category, course_name, village, p_o, thana, tehsil, distt,
                 soldier_service_status, acr_year, accr_grading_scale);
